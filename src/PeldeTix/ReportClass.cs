@@ -701,3 +701,46 @@ namespace PeldeTix
         }
     }
 }
+
+namespace PeldeTix
+{
+    /// <summary>
+    /// Typed wrapper for the embedded report "DeliveryReport.rpt".
+    /// </summary>
+    public class DeliveryReport : CrystalDecisions.CrystalReports.Engine.ReportClass
+    {
+        public DeliveryReport() : base() { }
+
+        public override string ResourceName
+        {
+            get
+            {
+                return "DeliveryReport.rpt";
+            }
+            set
+            {
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Typed wrapper for the embedded report "ReDeliveryReport.rpt".
+    /// </summary>
+    public class ReDeliveryReport : CrystalDecisions.CrystalReports.Engine.ReportClass
+    {
+        public ReDeliveryReport() : base() { }
+
+        public override string ResourceName
+        {
+            get
+            {
+                return "ReDeliveryReport.rpt";
+            }
+            set
+            {
+                return;
+            }
+        }
+    }
+}

@@ -545,7 +545,7 @@ namespace PeldeTix
 			{
 				s=System.Environment.SystemDirectory.ToString();
                 
-				using(StreamReader sr=new StreamReader(s + "//" + "WinHSys.dll"))
+				using(StreamReader sr=new StreamReader(s + "/" + "WinHSys.dll"))
 				{
 					while((strLine=sr.ReadLine())!=null)
 						val=strLine;
@@ -556,7 +556,7 @@ namespace PeldeTix
 			catch(Exception )
 			{
 				i=0;
-				using(StreamWriter sw=new StreamWriter(s+"//" +"WinHSys.dll"))
+				using(StreamWriter sw=new StreamWriter(s+"/" +"WinHSys.dll"))
 				{
 					sw.WriteLine(i.ToString());
 				}
@@ -576,7 +576,7 @@ namespace PeldeTix
 			}
 			else
 			{
-				using(StreamWriter sw=new StreamWriter(s + "//" +"WinHSys.dll"))
+				using(StreamWriter sw=new StreamWriter(s + "/" +"WinHSys.dll"))
 				{
 					
 					i++;

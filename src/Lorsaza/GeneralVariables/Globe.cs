@@ -1,3 +1,4 @@
+using System.Data;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
@@ -30,6 +31,38 @@ namespace Lorsaza.GeneralVariables
         public static DisplayMode pubDisplayMode;
         public static string pubPreference;
 
+        /// <summary>
+        /// 1 when Company adds the profile; above 1 when it edits it.
+        /// </summary>
+        public static int gNewComp;
+        public static int gRoleID;
+        public static string gUserLogin;
+        public static string CaseStyle;
+
+        /// <summary>
+        /// Enter moves the focus on to the next control, as Tab does.
+        /// </summary>
+        public static void gKeyEnter(char key)
+        {
+            if (key != (char)Keys.Enter)
+                return;
+            foreach (Form frm in Application.OpenForms)
+            {
+                if (frm.ContainsFocus)
+                {
+                    frm.SelectNextControl(frm.ActiveControl, true, true, true, true);
+                    return;
+                }
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// The data source ReportViewer hands to the report.
+    /// </summary>
+    public class StringDataTable : DataTable
+    {
     }
     #endregion
 
