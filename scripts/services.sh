@@ -17,7 +17,7 @@ fi
 listening() { (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null; }
 if ! listening; then
   dotnet build -v q -nologo stubs/SqlServer/SqlServer.csproj >/dev/null
-  nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port $PORT > /tmp/peldetix-sqlserver.log 2>&1 &
+  nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port $PORT < /dev/null > /tmp/peldetix-sqlserver.log 2>&1 &
   for _ in $(seq 60); do listening && break; sleep 0.5; done
   listening || { cat /tmp/peldetix-sqlserver.log; exit 1; }
 fi

@@ -269,7 +269,7 @@ sealed class Session(TcpClient client, string pgHost, int pgPort)
                 if (!ok) break;
             }
         }
-        catch (Exception e) when (e is IOException or SocketException or InvalidDataException)
+        catch (Exception e)
         {
             Console.WriteLine("client dropped: " + e.Message);
         }
