@@ -48,15 +48,12 @@ namespace CrystalDecisions.CrystalReports.Engine
 
     public class ReportDocument : Component
     {
-        private readonly Database database = new Database();
-        private readonly ReportDefinition reportDefinition = new ReportDefinition();
-
         public virtual string ResourceName { get; set; }
         public object DataSource { get; private set; }
         public string LogonUserID { get; private set; }
         public string LogonPassword { get; private set; }
-        public Database Database { get { return database; } }
-        public ReportDefinition ReportDefinition { get { return reportDefinition; } }
+        public Database Database { get; } = new Database();
+        public ReportDefinition ReportDefinition { get; } = new ReportDefinition();
 
         public void SetDataSource(object dataSource) { DataSource = dataSource; }
 
@@ -71,8 +68,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 
     public class Database
     {
-        private readonly Tables tables = new Tables();
-        public Tables Tables { get { return tables; } }
+        public Tables Tables { get; } = new Tables();
     }
 
     public class Tables : List<Table> { }
@@ -86,17 +82,11 @@ namespace CrystalDecisions.CrystalReports.Engine
 
     public class ReportDefinition
     {
-        private readonly List<Section> sections = new List<Section>
+        public List<Section> Sections { get; } = new List<Section>
         {
-            new Section("Section1"), new Section("Section2"), new Section("Section3"),
-            new Section("Section4"), new Section("Section5"),
+            new Section(), new Section(), new Section(), new Section(), new Section(),
         };
-        public List<Section> Sections { get { return sections; } }
     }
 
-    public class Section
-    {
-        public Section(string name) { Name = name; }
-        public string Name { get; private set; }
-    }
+    public class Section { }
 }

@@ -52,9 +52,7 @@ namespace Lorsaza.CommonFunctions
             SqlCommand cmd = new SqlCommand(strSP, con, tran);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddRange(sqlParams);
-            int intRows = cmd.ExecuteNonQuery();
-            cmd.Parameters.Clear();
-            return intRows;
+            return cmd.ExecuteNonQuery();
         }
 
         /// <summary>
