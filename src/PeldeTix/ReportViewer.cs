@@ -47,6 +47,12 @@ namespace PeldeTix
             {
                 components.Dispose();
             }
+            // The seven reports and the connection that Load opens are released with the form.
+            if (disposing)
+            {
+                foreach (IDisposable part in new IDisposable[] { cr, cr1, cr2, cr3, cr4, cr5, cr6, con })
+                    part.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -91,8 +97,9 @@ namespace PeldeTix
             }
             catch (Exception)
             {
-                // This fallback logon is set on cr only, which is the report for TransNO "1".
-                cr.SetDatabaseLogon("sa", "");
+                // This fallback logon, with what was read of the settings, is set on cr only, which
+                // is the report for TransNO "1".
+                cr.SetDatabaseLogon(crConnectionInfo.UserID, crConnectionInfo.Password);
             }
             con = GeneralFunctions.GetConnection();
 

@@ -465,9 +465,10 @@ namespace PeldeTix
 					Lorsaza.CompanyInforMation.Company.gPhone=(ds.Tables[0].Rows[0].ItemArray[7].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[7].ToString().Trim());
 					Lorsaza.CompanyInforMation.Company.gFax=(ds.Tables[0].Rows[0].ItemArray[8].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[8].ToString().Trim());
 					Lorsaza.CompanyInforMation.Company.gZip=(ds.Tables[0].Rows[0].ItemArray[9].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[9].ToString().Trim());
-					Lorsaza.CompanyInforMation.Company.gFStartDt=Convert.ToDateTime(ds.Tables[0].Rows[0].ItemArray[10].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[10].ToString().Trim());
-					Lorsaza.CompanyInforMation.Company.gFEndDt=Convert.ToDateTime(ds.Tables[0].Rows[0].ItemArray[11].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[11].ToString().Trim());
-					Lorsaza.CompanyInforMation.Company.gRunDt=Convert.ToDateTime(ds.Tables[0].Rows[0].ItemArray[12].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[12].ToString().Trim());
+					// An empty date gives null, which Convert.ToDateTime reads as DateTime.MinValue, a date never set.
+					Lorsaza.CompanyInforMation.Company.gFStartDt=Convert.ToDateTime(ds.Tables[0].Rows[0].ItemArray[10].ToString().Trim().Length==0 ? null:ds.Tables[0].Rows[0].ItemArray[10].ToString().Trim());
+					Lorsaza.CompanyInforMation.Company.gFEndDt=Convert.ToDateTime(ds.Tables[0].Rows[0].ItemArray[11].ToString().Trim().Length==0 ? null:ds.Tables[0].Rows[0].ItemArray[11].ToString().Trim());
+					Lorsaza.CompanyInforMation.Company.gRunDt=Convert.ToDateTime(ds.Tables[0].Rows[0].ItemArray[12].ToString().Trim().Length==0 ? null:ds.Tables[0].Rows[0].ItemArray[12].ToString().Trim());
 					Lorsaza.CompanyInforMation.Company.gCName=(ds.Tables[0].Rows[0].ItemArray[13].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[13].ToString().Trim());
 					Lorsaza.CompanyInforMation.Company.gCSign=(ds.Tables[0].Rows[0].ItemArray[14].ToString().Trim().Length==0 ? "":ds.Tables[0].Rows[0].ItemArray[14].ToString().Trim());
 				}

@@ -55,6 +55,11 @@ namespace PeldeTix.Tests
             Ui.OnThread(() => Assert.Equal("", Ui.ClickLogin(Ui.Login("admin", "admin", "Admin"))));
             Assert.Equal("Lorsaza Consultancy", Company.gCompName);
             Assert.Equal(new DateTime(2027, 3, 31), Company.gFEndDt);
+
+            // A profile with no dates still lets the login through.
+            Db.Run("update RegComp set RegFSDt=null, RegFEDt=null, RegRDt=null");
+            Ui.OnThread(() => Assert.Equal("", Ui.ClickLogin(Ui.Login("admin", "admin", "Admin"))));
+            Assert.Equal(DateTime.MinValue, Company.gFEndDt);
         }
 
         [Fact]
