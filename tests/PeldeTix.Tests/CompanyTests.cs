@@ -69,9 +69,9 @@ namespace PeldeTix.Tests
             Assert.Equal(0, Run(Company.compEdit, 2)); // no row to edit
             Assert.Equal(1, Run(Company.compAdd, 1));
             Company.gCompName = "Second";
-            // Neither branch runs: the previous result comes back and nothing changes.
-            Assert.Equal(1, Run(Company.compAdd, 2));
-            Assert.Equal(1, Run(Company.compEdit, 1));
+            // Neither branch runs: nothing changes, and neither says it saved.
+            Assert.Equal(0, Run(Company.compAdd, 2));
+            Assert.Equal(0, Run(Company.compEdit, 1));
             Assert.Equal("First", Db.Scalar("select RegComp from RegComp"));
             Assert.Equal(0, Run(Company.compAdd, 1)); // already there
             Assert.Equal(0, Run(Company.compEdit, 0));

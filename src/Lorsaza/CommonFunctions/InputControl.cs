@@ -85,19 +85,21 @@ namespace Lorsaza.CommonFunctions
             // intWholeNumberDigits keep their earlier values.
             if (intWholeNumberDigits > 0) {
                 if (intDecimalDigits > 0) {
-                    strDigits = "0-9].[0-9]{0,";
-                    strDigits = strDigits + intDecimalDigits + "}";
+                    strDigits = "([.][0-9]{0,";
+                    strDigits = strDigits + intDecimalDigits + "})?";
                 } else {
-                    strDigits = "0-9]";
+                    strDigits = "";
                 }
 
                 if (blnComma == true) {
                     strComma = "[|,";
                 } else {
-                    strComma = "";
+                    strComma = "[";
                 }
 
-                strDigits = strDigits + "{0," + intWholeNumberDigits + "}";
+                // With (7, 2, true) the pattern is ^[N|$|Y][|,0-9]{0,7}([.][0-9]{0,2})?$
+                strDigits = strComma + "0-9]{0," + intWholeNumberDigits + "}" + strDigits;
+                strFormatValidation = "^[N|$|Y]" + strDigits + "$";
 
                 //Setting for maximum length for text box
                 this.MaximumLength = 1 + intWholeNumberDigits + intDecimalDigits;

@@ -20,8 +20,7 @@ namespace Lorsaza.CompanyInforMation
 		private static string strCName,strCSign;
 		private static DateTime dttCDt;
 		/// <summary>
-		/// Result of the last add or edit; it is static and not reset, so a call whose mode check
-		/// fails returns the previous call's value.
+		/// Result of the last add or edit; a call whose mode check fails returns 0.
 		/// </summary>
 		private static int intReturn;
 
@@ -234,7 +233,8 @@ namespace Lorsaza.CompanyInforMation
 		/// </summary>
 		public static int compEdit(SqlConnection con,SqlTransaction tran)
 		{
-			// Any gNewComp of 1 or less skips the update and returns the stored intReturn.
+			// Any gNewComp of 1 or less skips the update and returns 0.
+			intReturn=0;
 			if(Globe.gNewComp>1)
 			{
 				SqlParameter[] sqlParams=new SqlParameter[12];
@@ -332,7 +332,8 @@ namespace Lorsaza.CompanyInforMation
 		/// </summary>
 		public static int compAdd(SqlConnection con,SqlTransaction tran)
 		{
-			// For any other gNewComp the insert is skipped and the previous intReturn is returned.
+			// For any other gNewComp the insert is skipped and 0 is returned.
+			intReturn=0;
 			if(Globe.gNewComp==1)
 			{
 				SqlParameter[] sqlParams=new SqlParameter[33];
