@@ -83,7 +83,6 @@ namespace PeldeTix
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			string strStartPath=Application.StartupPath.ToString();
 		}
  
 		/// <summary>
@@ -412,7 +411,6 @@ namespace PeldeTix
 							cmbRole.Focus();
 							return;
 						}
-						intRID=intRID ;
 					
 						Lorsaza.GeneralVariables.Globe.gRoleID=intRID;
 				
@@ -587,11 +585,6 @@ namespace PeldeTix
 			}
 			
 
-			string strD=ConfigurationSettings.AppSettings["DataSource"];
-			string strU=ConfigurationSettings.AppSettings["UserID"];
-			string strP=ConfigurationSettings.AppSettings["Password"];
-			string strB=ConfigurationSettings.AppSettings["DataBase"];
-			
 			con = Lorsaza.CommonFunctions.GeneralFunctions.GetConnection();
 
 			strQry="select Name,Displayname From UserRoles";
