@@ -151,8 +151,7 @@ namespace PeldeTix
         /// </summary>
         public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request)
         {
-            string key = null;
-            return key;
+            return null;
         }
     }
 
@@ -289,8 +288,7 @@ namespace PeldeTix
         /// </summary>
         public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request)
         {
-            string key = null;
-            return key;
+            return null;
         }
     }
 
@@ -425,8 +423,7 @@ namespace PeldeTix
         /// </summary>
         public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request)
         {
-            string key = null;
-            return key;
+            return null;
         }
     }
 
@@ -561,8 +558,7 @@ namespace PeldeTix
         /// </summary>
         public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request)
         {
-            string key = null;
-            return key;
+            return null;
         }
     }
 
@@ -696,8 +692,7 @@ namespace PeldeTix
         /// </summary>
         public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request)
         {
-            string key = null;
-            return key;
+            return null;
         }
     }
 }
