@@ -5,7 +5,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Resources;
